@@ -101,7 +101,7 @@ namespace PrinoVex.Migration.PDFWatermark
                     float x = rect.Width;
                     float y = rect.Height;
                     cb.SetFontAndSize(BaseFont.CreateFont("Helvetica", BaseFont.CP1252, false), Fontsize);
-                    cb.SetColorFill(BaseColor.BLUE);
+                    cb.SetColorFill(BaseColor.Blue);
                     cb.BeginText();
                     //this is done based on what user has requested
                     float xpos = 0;
@@ -114,7 +114,7 @@ namespace PrinoVex.Migration.PDFWatermark
                     // baseline; its width is estimated as 5.2 points per character, so for the
                     // 35-character first line it is about 182 points wide.
                     Rectangle rec = new Rectangle(xpos, y, (float)(DemoString.Length * 5.2), ypos - 2);
-                    rec.BackgroundColor = BaseColor.WHITE;
+                    rec.BackgroundColor = BaseColor.White;
                     cb.Rectangle(rec);
                     cb.ShowTextAligned(Element.ALIGN_LEFT, DemoString, xpos, ypos, (int)angle);
 
@@ -122,7 +122,7 @@ namespace PrinoVex.Migration.PDFWatermark
                     // edge, using 4.6 points per character for the longer second line. The box
                     // ignores Y_Position, but the text under it does not.
                     Rectangle rec1 = new Rectangle(xpos, ypos, (float)(DemoString2.Length * 4.6), y - Fontsize * 2 - 5);
-                    rec1.BackgroundColor = BaseColor.WHITE;
+                    rec1.BackgroundColor = BaseColor.White;
                     cb.Rectangle(rec1);
                     // The second line sits one font size below the first line.
                     cb.ShowTextAligned(Element.ALIGN_LEFT, DemoString2, xpos, ypos - Fontsize, (int)angle);
@@ -191,7 +191,7 @@ namespace PrinoVex.Migration.PDFWatermark
                     // after this graphics state is set.
                     gs.FillOpacity = p_colorOpacity;
                     cb.SetGState(gs);
-                    cb.SetRGBColorFill(p_fontColor.R, p_fontColor.G, p_fontColor.B);
+                    cb.SetRgbColorFill(p_fontColor.R, p_fontColor.G, p_fontColor.B);
                     cb.BeginText();
 
                     float x = rect.Width;
