@@ -88,7 +88,7 @@ namespace SelriVel.PDF.Tools
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "LayoutFrm";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Layout";
             ((System.ComponentModel.ISupportInitialize)(this.numBottomRightX)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numBottomHeight)).EndInit();
