@@ -136,14 +136,14 @@ namespace SelriVel.PDF.Tools
             this.lblFontColor.Name = "lblFontColor";
             this.lblFontColor.Size = new System.Drawing.Size(80, 20);
             // lblImage_
-            this.lblImage_.Location = new System.Drawing.Point(450, 15);
+            this.lblImage_.Location = new System.Drawing.Point(450, 75);
             this.lblImage_.Name = "lblImage_";
             this.lblImage_.Size = new System.Drawing.Size(60, 20);
             this.lblImage_.Text = "Image:";
             this.lblImage_.Visible = false;
             // pnlImage
             this.pnlImage.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.pnlImage.Location = new System.Drawing.Point(520, 15);
+            this.pnlImage.Location = new System.Drawing.Point(520, 75);
             this.pnlImage.Name = "pnlImage";
             this.pnlImage.Size = new System.Drawing.Size(120, 120);
             this.pnlImage.Visible = false;

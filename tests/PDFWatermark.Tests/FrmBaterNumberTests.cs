@@ -74,7 +74,7 @@ namespace PDFWatermark.Tests
             var option = Ui.Get<OptionUserControl>(form, "obj_OptonUsrCntrl");
             (image ? option.rbImageWatermark : option.rbTextWatermark).Checked = true;
             Ui.Click(option, "btnNext");
-            Ui.Dialogs(() => Ui.Click(Select, "btnAddFile"), Ui.Type(string.Join(" ", files.Select(f => "\"" + f + "\""))));
+            Ui.Dialogs(() => Ui.Click(Select, "btnAddFile"), Ui.Files(files));
             Ui.Click(Select, "btnNext");
         }
 
@@ -204,7 +204,7 @@ namespace PDFWatermark.Tests
             Assert.Same(Ui.Get<OptionUserControl>(form, "obj_OptonUsrCntrl"), Shown);
 
             Ui.Click(Shown, "btnNext");
-            Ui.Dialogs(() => Ui.Click(Select, "btnAddFile"), Ui.Type(a));
+            Ui.Dialogs(() => Ui.Click(Select, "btnAddFile"), Ui.Files(a));
             Assert.True(Ui.Get<Button>(Select, "btnNext").Enabled);
             Ui.Click(Select, "btnNext");
             var options = FillText("DRAFT", "Bottom Left to Top Right", destination);

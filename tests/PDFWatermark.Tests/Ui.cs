@@ -24,19 +24,24 @@ namespace PDFWatermark.Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
+        /// <summary>Clicks the button or menu item; a dialog that it opens and no answer expects fails the test.</summary>
         public static void Click(object owner, string name)
         {
             object item = Get<object>(owner, name);
-            if (item is ToolStripItem)
-                ((ToolStripItem)item).PerformClick();
+            Action click = item is ToolStripItem ? (Action)((ToolStripItem)item).PerformClick : ((Button)item).PerformClick;
+            if (watching)
+                click();
             else
-                ((Button)item).PerformClick();
+                Dialogs(click);
             Application.DoEvents();
         }
 
+        static bool watching;
+
         /// <summary>
-        /// Runs the action; each modal dialog that opens meanwhile is handed in turn to the next
-        /// answer (a dialog beyond them is cancelled). Returns what each dialog said.
+        /// Runs the action; each modal dialog that opens meanwhile is handed in turn to the next answer.
+        /// A dialog beyond them is cancelled with every dialog still open, and then the call fails.
+        /// Returns what each dialog said.
         /// </summary>
         public static List<string> Dialogs(Action action, params Action<Form>[] answers)
         {
@@ -47,24 +52,31 @@ namespace PDFWatermark.Tests
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!form.Modal || !form.Visible || !seen.Add(form))
+                    if (!form.Modal || !form.Visible)
                         continue;
-                    said.Add(Said(form));
-                    if (said.Count <= answers.Length)
-                        answers[said.Count - 1](form);
-                    else
+                    if (seen.Add(form))
+                    {
+                        said.Add(Said(form));
+                        if (said.Count <= answers.Length)
+                            form.BeginInvoke(answers[said.Count - 1], form);
+                    }
+                    if (said.Count > answers.Length)
                         form.DialogResult = DialogResult.Cancel;
                 }
             };
             timer.Start();
+            watching = true;
             try
             {
                 action();
             }
             finally
             {
+                watching = false;
                 timer.Dispose();
             }
+            if (said.Count > answers.Length)
+                throw new InvalidOperationException("A dialog that no answer expects: " + string.Join(" / ", said));
             return said;
         }
 
@@ -81,20 +93,30 @@ namespace PDFWatermark.Tests
             return form => form.DialogResult = result;
         }
 
-        /// <summary>Types the text into the dialog's text box, or a file dialog's file name box, and presses OK or Open.</summary>
+        /// <summary>Types the text into the dialog's text box and presses OK.</summary>
         public static Action<Form> Type(string text)
         {
             return form =>
             {
-                var fileDialog = form.GetType().Name == "DialogForm" ? Get<FileDialog>(form, "owner") : null;
-                if (fileDialog != null)
-                {
-                    Get<ComboBox>(fileDialog, "fileNameComboBox").Text = text;
-                    Get<Button>(fileDialog, "openSaveButton").PerformClick();
-                    return;
-                }
                 form.Controls.OfType<TextBox>().Single().Text = text;
                 form.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            };
+        }
+
+        /// <summary>
+        /// Chooses the files in a file dialog as a user does, whatever folder it opens in:
+        /// types their folder and presses Open, then types their quoted names and presses Open.
+        /// </summary>
+        public static Action<Form> Files(params string[] paths)
+        {
+            return form =>
+            {
+                var dialog = Get<FileDialog>(form, "owner");
+                foreach (string text in new[] { Path.GetDirectoryName(paths[0]), string.Join(" ", paths.Select(p => "\"" + Path.GetFileName(p) + "\"")) })
+                {
+                    Get<ComboBox>(dialog, "fileNameComboBox").Text = text;
+                    Get<Button>(dialog, "openSaveButton").PerformClick();
+                }
             };
         }
 
