@@ -62,7 +62,7 @@ namespace PrinoVex.Migration.PDFWatermark
         #region addDemoWatermark
         public bool addDemoWatermark(string p_oldfileName, string p_newFile, string p_pdfOwnerPassword, ILog p_objLogFile)
         {
-            FileStream newFile = new FileStream(p_newFile, FileMode.OpenOrCreate);
+            FileStream newFile = new FileStream(p_newFile, FileMode.Create);
             string DemoString = "PrinoVex PDF Watermark Demo Version";
             string DemoString2 = "For Full Version Visit: http://www.pdf-tools-vendor.example/pdf-watermark";
             try
@@ -155,7 +155,7 @@ namespace PrinoVex.Migration.PDFWatermark
         public bool addWatermarkTextPDF(string p_oldfileName, string p_newFile, string p_strWatermarkText, int p_fontSize, Color p_fontColor, string p_strWatermarkPosition, float p_colorOpacity,
                                         string p_pdfOwnerPassword, ILog p_objLogFile)
         {
-            FileStream newFile = new FileStream(p_newFile, FileMode.OpenOrCreate);
+            FileStream newFile = new FileStream(p_newFile, FileMode.Create);
             PdfStamper stamper = null;
 
             try
@@ -288,9 +288,9 @@ namespace PrinoVex.Migration.PDFWatermark
             }
             finally
             {
-                newFile.Close();
                 if (stamper != null)
                     stamper.Close();
+                newFile.Close();
             }
 
         }
@@ -308,16 +308,15 @@ namespace PrinoVex.Migration.PDFWatermark
             // same absolute position, whatever its own size or rotation.
             Rectangle pagesize = reader.GetPageSize(1);
             PdfStamper stamper = null;
+            FileStream newFile = null;
             try
             {
                 if (reader != null)
                 {
                     Rectangle rect = reader.GetPageSizeWithRotation(1);
 
-                    // FileMode.Create truncates any existing output. The text methods use
-                    // OpenOrCreate, which does not truncate, so a longer old file could leave
-                    // trailing bytes.
-                    stamper = new PdfStamper(reader, new FileStream(p_newFile, FileMode.Create));
+                    // FileMode.Create truncates any existing output, as in the text methods.
+                    stamper = new PdfStamper(reader, newFile = new FileStream(p_newFile, FileMode.Create));
                     PdfContentByte cb;
                     // Creating watermark image.
                     iTextSharp.text.Image jpg = iTextSharp.text.Image.GetInstance(p_strWatermarkImage);
@@ -425,6 +424,9 @@ namespace PrinoVex.Migration.PDFWatermark
             {
                 if (stamper != null)
                     stamper.Close();
+                if (newFile != null)
+                    newFile.Close();
+                reader.Close();
             }
         }
         #endregion

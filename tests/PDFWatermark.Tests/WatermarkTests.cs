@@ -108,6 +108,23 @@ namespace PDFWatermark.Tests
         }
 
         [Fact]
+        public void ALargerOldCopyIsReplacedWhole()
+        {
+            string text = Pdfs.Make(Out(), 20), demo = Pdfs.Make(Out(), 20);
+            Assert.True(new watermark().addWatermarkTextPDF(In(1), text, "W", 20, Color.Black, "Middle Horizontal", 1f, null, Log));
+            Assert.True(new watermark().addDemoWatermark(In(1), demo, null, Log));
+
+            Assert.Single(Pdfs.Pages(text));
+            Assert.Single(Pdfs.Pages(demo));
+        }
+
+        [Fact]
+        public void AFailureWhileStampingTextIsFalse()
+        {
+            Assert.False(new watermark().addWatermarkTextPDF(In(1), Out(), "W", 20, Color.Black, null, 1f, null, Log));
+        }
+
+        [Fact]
         public void MissingInputIsFalseForTextAndThrowsForImage()
         {
             string missing = Path.Combine(folder, "missing.pdf");
