@@ -422,10 +422,6 @@ namespace SelriVel.PDF.Tools
                 // double-buffered, which cuts flicker when the wizard swaps user controls in
                 // BodyPanel.
                 handleParam.ExStyle |= 0x02000000;
-                // WS_EX_LAYERED (0x00080000) turns the top-level window into a layered window;
-                // both bits are ORed onto the base style so the styles Windows Forms sets itself
-                // are kept.
-                handleParam.ExStyle |= 0x00080000;
                 return handleParam;
             }
         }
@@ -556,14 +552,15 @@ namespace SelriVel.PDF.Tools
         }
 
         /// <summary>
-        /// Shows the splash form and blocks the UI thread for 3 seconds in Load, so the main form
-        /// appears only after the splash closes.
+        /// Shows the splash form for 3 seconds in Load, pumping messages so it paints, so the main
+        /// form appears only after the splash closes.
         /// </summary>
         private void FrmBaterNumber_Load(object sender, EventArgs e)
         {
             SplashForm obj_Splashfrm = new SplashForm();
             obj_Splashfrm.Show();
-            System.Threading.Thread.Sleep(3000);
+            for (DateTime end = DateTime.Now.AddSeconds(3); DateTime.Now < end; System.Threading.Thread.Sleep(50))
+                Application.DoEvents();
             obj_Splashfrm.Close();
         }
       
@@ -770,7 +767,12 @@ namespace SelriVel.PDF.Tools
                     obj_Summary.OnCancelButtonClick += new SummaryUserCntrl.OnCancelBtnClick(Summary_OnCancel_Click);
                     
                 }
-                SummaryBeforeLoad();
+                if (!SummaryBeforeLoad())
+                {
+                    m_SummaryCntrl_PrevClick();
+                    Util.ShowAlert(MessageClass.Caption, "Please select watermark image.", Choice.OK);
+                    return;
+                }
                 obj_Summary.Dock = DockStyle.Fill;
                 BodyPanel.Controls.Add(obj_Summary);
                 Application.DoEvents();
@@ -799,7 +801,7 @@ namespace SelriVel.PDF.Tools
         /// Fills the summary step from m_objInfoClass: shows the text-related or image-related
         /// labels, then the opacity, file count, position and one grid row per file.
         /// </summary>
-        private void SummaryBeforeLoad()
+        private bool SummaryBeforeLoad()
         {
             try
             {
@@ -835,9 +837,12 @@ namespace SelriVel.PDF.Tools
                     obj_Summary.lblImage_.Visible = true;
                     obj_Summary.pnlImage.Visible = true;
                     // The image is loaded from the path entered in the options step; a missing or
-                    // unreadable file throws here, and the catch below logs it, leaving the rest
-                    // of the summary unfilled.
+                    // unreadable file throws here, and the catch below logs it and returns false,
+                    // so the wizard goes back to the options step.
+                    Image oldImage = obj_Summary.pnlImage.BackgroundImage;
                     obj_Summary.pnlImage.BackgroundImage = Image.FromFile(m_objInfoClass.m_WatermarkImage);
+                    if (oldImage != null)
+                        oldImage.Dispose();
                     obj_Summary.lblText_.Visible = false;
                     obj_Summary.lblText.Visible = false;
                     obj_Summary.lblFontSize_.Visible = false;
@@ -878,12 +883,14 @@ namespace SelriVel.PDF.Tools
                     // in that order.
                     obj_Summary.SummaryDataGrid.Rows[rowIndex].Cells[columnIndex + 2].Value = "Pending";
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error("Function:: FrmBaterNumber->SummaryBeforeLoad");
                 m_objLogFile.Error("Message: " + ex.Message);
                 m_objLogFile.Error("StackTrace : " + Environment.NewLine + ex.StackTrace);
+                return false;
             }
         }
 
@@ -1227,22 +1234,27 @@ namespace SelriVel.PDF.Tools
             m_objInfoClass = new InfoClass();
             if (obj_OptonUsrCntrl != null)
             {
+                obj_OptonUsrCntrl.Dispose();
                 obj_OptonUsrCntrl = null;
             }
             if (obj_SelectPDFCntrl != null)
             {
+                obj_SelectPDFCntrl.Dispose();
                 obj_SelectPDFCntrl = null;
             }
             if (obj_TextOptionUserControl != null)
             {
+                obj_TextOptionUserControl.Dispose();
                 obj_TextOptionUserControl = null;
             }
             if (obj_ImageOptionsUserControl != null)
             {
+                obj_ImageOptionsUserControl.Dispose();
                 obj_ImageOptionsUserControl = null;
             }
             if (obj_Summary != null)
             {
+                obj_Summary.Dispose();
                 obj_Summary = null;
             }
         }
