@@ -98,7 +98,6 @@ namespace PrinoVex.Migration.PDFWatermark
                     //get great details regarding size, rotation etc.
                     Rectangle rect = reader.GetPageSizeWithRotation(i);
                     cb = stamper.GetOverContent(i);
-                    float x = rect.Width;
                     float y = rect.Height;
                     cb.SetFontAndSize(BaseFont.CreateFont("Helvetica", BaseFont.CP1252, false), Fontsize);
                     cb.SetColorFill(BaseColor.Blue);
@@ -106,7 +105,6 @@ namespace PrinoVex.Migration.PDFWatermark
                     //this is done based on what user has requested
                     float xpos = 0;
                     float ypos = 0;
-                    xpos = 0;
                     // Y_Position moves the notice down from the top edge. Example: on an 842-high
                     // page with Y_Position 20, the first line's baseline is 842 - 10 - 20 = 812.
                     ypos = y - Fontsize - Y_Position;
@@ -304,15 +302,14 @@ namespace PrinoVex.Migration.PDFWatermark
             // throws to the caller instead of returning false. Unlike the text methods, this path
             // never retries with an owner password.
             PdfReader reader = new PdfReader(p_oldfileName);
-            // Placement and scaling are worked out only from page 1. Every later page gets the
-            // same absolute position, whatever its own size or rotation.
-            Rectangle pagesize = reader.GetPageSize(1);
             PdfStamper stamper = null;
             FileStream newFile = null;
             try
             {
                 if (reader != null)
                 {
+                    // Placement and scaling are worked out only from page 1. Every later page gets the
+                    // same absolute position, whatever its own size or rotation.
                     Rectangle rect = reader.GetPageSizeWithRotation(1);
 
                     // FileMode.Create truncates any existing output, as in the text methods.
